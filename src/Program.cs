@@ -1,0 +1,27 @@
+using System;
+using System.Windows.Forms;
+using ScenseBase;
+
+namespace DalriRa
+{
+    static class Program
+    {
+        /// <summary>
+        /// 打开主窗口：场景、户型操作和户型
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Form form = new Form();
+            form.Text = "户型";
+            form.ClientSize = new System.Drawing.Size(800, 600);
+            Scene scene = new Scene();
+            scene.Dock = DockStyle.Fill;
+            form.Controls.Add(scene);
+            HouseOperate operate = new HouseOperate(scene);
+            scene.setCurOperate(operate);
+            operate.AddObject(operate.instanceobject());
+            Application.Run(form);
+        }
+    }
+}
