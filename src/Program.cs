@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using ScenseBase;
 
@@ -14,7 +15,7 @@ namespace DalriRa
         {
             Form form = new Form();
             form.Text = "户型";
-            form.ClientSize = new System.Drawing.Size(800, 600);
+            form.ClientSize = new Size(800, 600);
             Scene scene = new Scene();
             scene.Dock = DockStyle.Fill;
             form.Controls.Add(scene);
