@@ -7,11 +7,15 @@ namespace DalriRa
 {
     static class Program
     {
-        /// <summary>
-        /// 打开主窗口：场景、户型操作和户型
-        /// </summary>
         [STAThread]
         static void Main()
+        {
+            Application.Run(createMainForm());
+        }
+        /// <summary>
+        /// 主窗口：场景、户型操作和户型
+        /// </summary>
+        internal static Form createMainForm()
         {
             Form form = new Form();
             form.Text = "户型";
@@ -22,7 +26,7 @@ namespace DalriRa
             HouseOperate operate = new HouseOperate(scene);
             scene.setCurOperate(operate);
             operate.AddObject(operate.instanceobject());
-            Application.Run(form);
+            return form;
         }
     }
 }

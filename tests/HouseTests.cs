@@ -70,13 +70,8 @@ namespace DalriRa.Tests
         [Fact]
         public void left_click_on_the_scene_reaches_HouseOperate_and_redraws()
         {
-            Form form = new Form();
-            Scene scene = new Scene();
-            scene.Dock = DockStyle.Fill;
-            form.Controls.Add(scene);
-            HouseOperate operate = new HouseOperate(scene);
-            scene.setCurOperate(operate);
-            operate.AddObject(operate.instanceobject());
+            Form form = Program.createMainForm();
+            Scene scene = (Scene)form.Controls[0];
             form.Show();
 
             scene.getGraphics().FillRectangle(Brushes.Black, 0, 0, 10, 10);
