@@ -320,7 +320,7 @@ namespace DalriRa
         }
         public Hitinfo isTestHot(PointF p, float w = 3.5f)
         {
-            Hitinfo firstinfo = new Hitinfo();
+            Hitinfo firstinfo = null;
             Hitinfo head = firstinfo;
             foreach (DrawObject obj in m_objs)
             {

@@ -62,9 +62,7 @@ namespace DalriRa.Tests
             Assert.Null(house.isHit(new PointF(5, 5)));
             Assert.Empty(house.getSelectObectList());
 
-            Hitinfo hot = house.isTestHot(new PointF(5, 5));
-            Assert.Equal(HIT_STATE.HIT_NONE, hot.m_hitstate);
-            Assert.Null(hot.m_next);
+            Assert.Null(house.isTestHot(new PointF(5, 5)));
         }
 
         [Fact]
