@@ -39,8 +39,7 @@ namespace DalriRa
         
         public override DrawObject instance(Scene sc, string name)
         {
-            DrawObject obj = new Room(sc, name);
-            return obj;
+            return new Room(sc, name);
         }
         public override Hitinfo isHit(PointF p, float w)
         {
@@ -57,8 +56,7 @@ namespace DalriRa
         }
         public override float getNearverticalPoint(PointF p)
         {
-            float rad = 0;
-            return rad;
+            return 0;
         }
 
         public void DrawWin()
@@ -196,8 +194,7 @@ namespace DalriRa
         }
         public override DrawObject instance(Scene sc, string name)
         {
-            DrawObject obj = new House(sc, name);
-            return obj;
+            return new House(sc, name);
         }
 
         public override void onProperty()
@@ -206,8 +203,7 @@ namespace DalriRa
         }
         public override float getNearverticalPoint(PointF p)
         {
-            float rad = 0;
-            return rad;
+            return 0;
         }
         public void DrawWin()
         {

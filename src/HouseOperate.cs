@@ -27,8 +27,7 @@ namespace DalriRa
         }
         public override DrawObject instanceobject()
         {
-            House obj = new House(m_scene, "House");
-            return obj;
+            return new House(m_scene, "House");
         }
         public void AddObject(DrawObject obj)
         {
