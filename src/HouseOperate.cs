@@ -43,7 +43,7 @@ namespace DalriRa
         }
         public override void mousemove(MOUSE_TYPE mousetype, int x, int y)
         {
-            PointF p = new PointF(x, y);
+
         }
         public override void mouseup(MOUSE_TYPE mousetype, int x, int y)
         {
@@ -53,7 +53,6 @@ namespace DalriRa
         {
             if (mousetype == MOUSE_TYPE.MB_LEFT)
             {
-                PointF p = new PointF(x, y);
 
             }
             redraw();
